@@ -9,7 +9,6 @@ int AllocConsole(void) { return 1; }
 
 /* A non-zero handle that stands for the terminal window. */
 void *FindWindow(const void *className, const void *windowName) { return (void *)1; }
-void *FindWindowW(const void *className, const void *windowName) { return (void *)1; }
 
 /* A terminal is not moved: succeeds and does nothing. */
 int SetWindowPos(void *hWnd, void *hWndInsertAfter, int x, int y, int cx, int cy, unsigned int flags)
