@@ -20,6 +20,9 @@ namespace ScoreStat
         /// </summary>
         private ProgramData pd = new ProgramData();
 
+        // Held while the console is cleared and written, by the click handler and the timer.
+        private readonly object consoleLock = new object();
+
         public Form1()
         {
             InitializeComponent();
@@ -103,8 +106,11 @@ namespace ScoreStat
                 ParseStatInfo(siList, scoreChart);
 
                 InitConsole();
-                Console.Clear();
-                Console.WriteLine(pd.showContent);
+                lock (consoleLock)
+                {
+                    Console.Clear();
+                    Console.WriteLine(pd.showContent);
+                }
                 scoreChart.Show();
             }
             catch (Exception exp)
@@ -397,8 +403,11 @@ namespace ScoreStat
             if (pd.hConsole != IntPtr.Zero)
             {
                 // Redraws the whole text each tick once a console handle is known.
-                Console.Clear();
-                Console.WriteLine(pd.showContent);
+                lock (consoleLock)
+                {
+                    Console.Clear();
+                    Console.WriteLine(pd.showContent);
+                }
             }
         }
 

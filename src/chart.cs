@@ -21,9 +21,9 @@ namespace ScoreStat
         public chart(string title, int numberOfStudent)
         {
             int yScale;
-            // Integer division rounds the student count down to a multiple of ten: 37 gives 30, 5
-            // gives 10, and 0 stays 0.
-            yScale = numberOfStudent / 10 * 10;
+            // Rounds the student count up to a multiple of ten so the tallest band fits: 37 gives
+            // 40, 5 gives 10, and 0 stays 0.
+            yScale = (numberOfStudent + 9) / 10 * 10;
             if (numberOfStudent > 0 && numberOfStudent < 10)
                 yScale = 10;
 
@@ -43,7 +43,8 @@ namespace ScoreStat
             // GetTempFileName creates an empty .tmp file; the image goes to a separate .jpg path
             // made from its lowercased name.
             fileName = fileName.ToLower().Replace(".tmp", ".jpg");
-            m_zgc.GetImage().Save(fileName, System.Drawing.Imaging.ImageFormat.Jpeg);
+            using (System.Drawing.Image image = m_zgc.GetImage())
+                image.Save(fileName, System.Drawing.Imaging.ImageFormat.Jpeg);
             // Opens the image with whatever program the shell associates with .jpg.
             System.Diagnostics.Process.Start(fileName);
 

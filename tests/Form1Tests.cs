@@ -130,7 +130,7 @@ namespace ScoreStat.Tests
         public void Chart_PlotsEightBandsOnAScaleOfTheClassSize()
         {
             chart large = new chart("成绩", 37);
-            Assert.Equal(30, Pane(large).YAxis.Scale.Max);
+            Assert.Equal(40, Pane(large).YAxis.Scale.Max);
             Assert.Equal(10, Pane(new chart("成绩", 5)).YAxis.Scale.Max);
 
             FinalStat fs = new FinalStat();
