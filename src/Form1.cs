@@ -32,7 +32,7 @@ namespace ScoreStat
         {
             this.Text = pd.programTitle;
             tNormalName.Text = pd.normalName;
-            tExamName.Text = pd.examlName;
+            tExamName.Text = pd.examName;
 
             tNormalScale.Text = pd.normalScale.ToString();
             tExamScale.Text = pd.examScale.ToString();
@@ -132,8 +132,8 @@ namespace ScoreStat
         private bool ValidateInput()
         {
             pd.normalName = tNormalName.Text;
-            pd.examlName = tExamName.Text;
-            if (pd.normalName.Length == 0 || pd.examlName.Length == 0)
+            pd.examName = tExamName.Text;
+            if (pd.normalName.Length == 0 || pd.examName.Length == 0)
             {
                 MessageBox.Show("请填写项目名称!", "提示");
                 return false;
@@ -192,10 +192,9 @@ namespace ScoreStat
 
                 for (int j = 0; j < dt.Rows.Count; j++)
                 {
-                    // Despite the name, this holds every cell, not only the header row.
-                    string head = dt.Rows[j][i].ToString();
-                    if (head == pd.normalName) isNormalCol = true;
-                    if (head == pd.examlName) isExamCol = true;
+                    string cell = dt.Rows[j][i].ToString();
+                    if (cell == pd.normalName) isNormalCol = true;
+                    if (cell == pd.examName) isExamCol = true;
 
                     double normalScore;
                     double examScore;
@@ -204,13 +203,13 @@ namespace ScoreStat
                         normalScore = 0;
                         // Cells that do not parse as a number are dropped, so the two lists are
                         // paired only by their order, not by row.
-                        if(double.TryParse(head, out normalScore))
+                        if(double.TryParse(cell, out normalScore))
                             normalList.Add(normalScore);
                     }
                     if (isExamCol == true)
                     {
                         examScore = 0;
-                        if (double.TryParse(head, out examScore))
+                        if (double.TryParse(cell, out examScore))
                             examList.Add(examScore);
                     }
                 }

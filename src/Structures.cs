@@ -130,7 +130,7 @@ namespace ScoreStat
         public string showContent;           // 显示窗口的字符串
         public string sheetName;             // 所选择的工作表
         public string normalName;           // 项目1
-        public string examlName;            // 项目2
+        public string examName;            // 项目2
         public int normalScale;             // 平时比例
         public int examScale;               // 期末比例
         public IntPtr hConsole;             // 输出控制台的句柄
@@ -147,7 +147,7 @@ namespace ScoreStat
             sheetName = "";                 // 所选择的工作表
             // 初始化为用户习惯
             normalName = "平时总分";
-            examlName = "期末";
+            examName = "期末";
             // Defaults add up to 100 so they pass ValidateInput unchanged.
             normalScale = 30;
             examScale = 70;
