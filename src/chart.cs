@@ -114,7 +114,6 @@ namespace ScoreStat
             myPane.YAxis.Scale.Max = yScale;
 
 
-            ZedGraph.AxisType xType = myPane.XAxis.Type;
             myPane.XAxis.Type = ZedGraph.AxisType.Text;
             // X轴刻度
             myPane.XAxis.Scale.TextLabels = new string[] { "40", "50", "60", "70", "80", "90", "100" };
