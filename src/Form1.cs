@@ -98,8 +98,7 @@ namespace ScoreStat
 
             try
             {
-                List<ScoreInfo> siList = new List<ScoreInfo>();
-                siList = ReadData();
+                List<ScoreInfo> siList = ReadData();
                 pd.recordCount = siList.Count;
                 chart scoreChart = new chart(pd.sheetName, pd.recordCount);
 
@@ -200,7 +199,6 @@ namespace ScoreStat
                     double examScore;
                     if (isNormalCol == true)
                     {
-                        normalScore = 0;
                         // Cells that do not parse as a number are dropped, so the two lists are
                         // paired only by their order, not by row.
                         if(double.TryParse(cell, out normalScore))
@@ -208,7 +206,6 @@ namespace ScoreStat
                     }
                     if (isExamCol == true)
                     {
-                        examScore = 0;
                         if (double.TryParse(cell, out examScore))
                             examList.Add(examScore);
                     }
@@ -323,7 +320,7 @@ namespace ScoreStat
 
             // Dividing by a double avoids integer division: 7 passes out of 9 gives 700/9.0 =
             // 77.8, not 77. The count is never zero here because ReadData throws on empty input.
-            double cnt = (double)siList.Count;
+            double cnt = siList.Count;
             exam.passRate = exam.passCount * 100 / cnt;
             exam.averageScore /= cnt;
             exam.moreThan90_rate = exam.moreThan90 * 100 / cnt;
@@ -381,7 +378,7 @@ namespace ScoreStat
             Console.Title = pd.programTitle;
             Console.SetWindowSize(Console.WindowWidth, Console.LargestWindowHeight - 8);
 
-            IntPtr hWndInsertAfter = new IntPtr(0);        // 窗口列表位置的句柄。
+            IntPtr hWndInsertAfter = IntPtr.Zero;          // 窗口列表位置的句柄。
             int i = 0;
             do{
                 // The title may not be applied at once, so this tries up to three times, 500 ms

@@ -151,7 +151,7 @@ namespace ScoreStat
             // Defaults add up to 100 so they pass ValidateInput unchanged.
             normalScale = 30;
             examScale = 70;
-            hConsole = new IntPtr(0);       // 输出控制台的句柄
+            hConsole = IntPtr.Zero;         // 输出控制台的句柄
             ds = new DataSet();             // 整个Excel的数据信息
             recordCount = 0;                // 学生人数
         }

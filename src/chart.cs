@@ -100,7 +100,7 @@ namespace ScoreStat
         {
             ZedGraph.GraphPane myPane = m_zgc.GraphPane;
 
-            // 4. 设置标题和坐标
+            // 设置标题和坐标
             myPane.Title.Text = title;
             myPane.XAxis.Title.Text = "分数";
             myPane.YAxis.Title.Text = "人数";
