@@ -130,7 +130,7 @@ namespace ScoreStat
         public string showContent;           // 显示窗口的字符串
         public string sheetName;             // 所选择的工作表
         public string normalName;           // 项目1
-        public string examName;            // 项目2
+        public string examName;             // 项目2
         public int normalScale;             // 平时比例
         public int examScale;               // 期末比例
         public IntPtr hConsole;             // 输出控制台的句柄
